@@ -1,0 +1,267 @@
+using System;
+using UnityEngine;
+using Boo.Lang.Runtime;
+using UnityScript.Lang;
+
+/// <summary>
+/// Main menu drawn in immediate-mode GUI. OnGUI draws one screen per frame: the controls screen,
+/// the quit dialog or the main buttons. Most layout is written for an 800x480 reference and scaled
+/// with GetWidth and GetHeight.
+/// </summary>
+[Serializable]
+public class MainMenuNew : MonoBehaviour
+{
+	private Texture2D backgroundScreen1;
+
+	private Texture2D settingsMenubg;
+
+	private Texture2D Quitbg;
+
+	public GUIStyle playStyle;
+
+	public GUIStyle rateStyle;
+
+	public GUIStyle moreStyle;
+
+	public GUIStyle SoundOn;
+
+	public GUIStyle SoundOff;
+
+	public GUIStyle settingbtn;
+
+	public GUIStyle steeringtexture;
+
+	public GUIStyle tiltTEXTURE;
+
+	public GUIStyle tiltTEXTUREselected;
+
+	public GUIStyle steeringtextureselcted;
+
+	public GUIStyle backtaxture;
+
+	public GUIStyle Quittaxture;
+
+	public GUIStyle TryMetaxture;
+
+	private Rect backgroundScreenPos1;
+
+	private Rect playPos;
+
+	private Rect ratePos;
+
+	private Rect morePos;
+
+	/// <summary>
+	/// Static, so it keeps its value across scene reloads and the first-run block in Start runs
+	/// once per app launch.
+	/// </summary>
+	[NonSerialized]
+	public static bool controleboolean = true;
+
+	private bool iscontrole;
+
+	/// <summary>
+	/// Holds a boxed bool and is read through RuntimeServices.ToBool, so only assign true or false
+	/// to it.
+	/// </summary>
+	private object isQuit;
+
+	public virtual void Start()
+	{
+		AdsManager.ShowBanner();
+		// Every launch resets the turn control to steering. Sound defaults to On only when the
+		// stored value is neither On nor Off.
+		if (controleboolean)
+		{
+			PlayerPrefs.SetString("TurnControl", "steering");
+			PlayerPrefs.Save();
+			if (PlayerPrefs.GetString("Sound") != "On" && PlayerPrefs.GetString("Sound") != "Off")
+			{
+				PlayerPrefs.SetString("Sound", "On");
+				PlayerPrefs.Save();
+				AudioListener.volume = (float)1;
+			}
+			controleboolean = false;
+		}
+		backgroundScreen1 = (Texture2D)Resources.Load("MainMenu/bg");
+		settingsMenubg = (Texture2D)Resources.Load("BG");
+		Quitbg = (Texture2D)Resources.Load("Dialog1");
+		steeringtexture.normal.background = (Texture2D)Resources.Load("Control_Slim_off 1");
+		steeringtexture.hover.background = (Texture2D)Resources.Load("Control_Slim_off 1");
+		steeringtexture.active.background = (Texture2D)Resources.Load("Control_Slim_off 1");
+		steeringtextureselcted.normal.background = (Texture2D)Resources.Load("Control_Slim_on 1");
+		steeringtextureselcted.hover.background = (Texture2D)Resources.Load("Control_Slim_on 1");
+		steeringtextureselcted.active.background = (Texture2D)Resources.Load("Control_Slim_on 1");
+		backtaxture.normal.background = (Texture2D)Resources.Load("Back1");
+		backtaxture.hover.background = (Texture2D)Resources.Load("Back1-Off");
+		backtaxture.active.background = (Texture2D)Resources.Load("Back1-Off");
+		tiltTEXTURE.normal.background = (Texture2D)Resources.Load("Control_tilt_off 1");
+		tiltTEXTURE.hover.background = (Texture2D)Resources.Load("Control_tilt_off 1");
+		tiltTEXTURE.active.background = (Texture2D)Resources.Load("Control_tilt_off 1");
+		tiltTEXTUREselected.normal.background = (Texture2D)Resources.Load("Control_tilt_on 1");
+		tiltTEXTUREselected.hover.background = (Texture2D)Resources.Load("Control_tilt_on 1");
+		tiltTEXTUREselected.active.background = (Texture2D)Resources.Load("Control_tilt_on 1");
+		settingbtn.normal.background = (Texture2D)Resources.Load("Setting_off");
+		settingbtn.hover.background = (Texture2D)Resources.Load("Setting_on");
+		settingbtn.active.background = (Texture2D)Resources.Load("Setting_on");
+		playStyle.normal.background = (Texture2D)Resources.Load("MainMenu/Start-off");
+		playStyle.hover.background = (Texture2D)Resources.Load("MainMenu/Start-on");
+		playStyle.active.background = (Texture2D)Resources.Load("MainMenu/Start-on");
+		rateStyle.normal.background = (Texture2D)Resources.Load("MainMenu/share-n");
+		rateStyle.hover.background = (Texture2D)Resources.Load("MainMenu/share_h");
+		rateStyle.active.background = (Texture2D)Resources.Load("MainMenu/share_h");
+		moreStyle.normal.background = (Texture2D)Resources.Load("MainMenu/more-games_off");
+		moreStyle.hover.background = (Texture2D)Resources.Load("MainMenu/more-games_on");
+		moreStyle.active.background = (Texture2D)Resources.Load("MainMenu/more-games_on");
+		backgroundScreenPos1 = new Rect((float)0, (float)0, (float)GetWidth((float)800), (float)GetHeight((float)480));
+		playPos = new Rect((float)GetWidth((float)90), (float)GetHeight((float)270), (float)GetWidth((float)250), (float)GetHeight((float)80));
+		ratePos = new Rect((float)GetWidth((float)230), (float)GetHeight((float)370), (float)GetWidth((float)180), (float)GetHeight((float)50));
+		morePos = new Rect((float)GetWidth((float)30), (float)GetHeight((float)370), (float)GetWidth((float)180), (float)GetHeight((float)50));
+		isQuit = (object)false;
+	}
+
+	public virtual void Update()
+	{
+		// The else-if makes one Escape release flip the dialog once, so it does not open and close
+		// in the same frame.
+		if (Input.GetKeyUp(KeyCode.Escape) && !RuntimeServices.ToBool(isQuit))
+		{
+			isQuit = (object)true;
+		}
+		else if (Input.GetKeyUp(KeyCode.Escape) && RuntimeServices.ToBool(isQuit))
+		{
+			isQuit = (object)false;
+		}
+	}
+
+	public virtual void OnGUI()
+	{
+		// The controls screen takes precedence. Escape pressed there sets isQuit, but the dialog
+		// shows only after leaving the controls screen.
+		if (iscontrole)
+		{
+			showcontrole();
+		}
+		else if (RuntimeServices.ToBool(isQuit))
+		{
+			Quit();
+		}
+		else
+		{
+			showGUI();
+		}
+	}
+
+	public virtual void Quit()
+	{
+		// The backdrop uses the 800x480 scaling, while the buttons use plain screen fractions.
+		GUI.DrawTexture(new Rect((float)0, (float)0, (float)GetWidth((float)800), (float)GetHeight((float)480)), Quitbg);
+		if (GUI.Button(new Rect((float)Screen.width * 0.3f, (float)Screen.height * 0.76f, (float)Screen.width * 0.15f, (float)Screen.height * 0.1f), string.Empty, Quittaxture))
+		{
+			// Cleared before quitting so the dialog closes if Application.Quit is ignored, as it
+			// is in the editor.
+			isQuit = (object)false;
+			Application.Quit();
+		}
+		if (GUI.Button(new Rect((float)Screen.width * 0.55f, (float)Screen.height * 0.76f, (float)Screen.width * 0.15f, (float)Screen.height * 0.1f), string.Empty, TryMetaxture))
+		{
+			isQuit = (object)false;
+			Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.cargo.forklift.simulator");
+		}
+	}
+
+	public virtual void showcontrole()
+	{
+		GUI.DrawTexture(new Rect((float)0, (float)0, (float)GetWidth((float)800), (float)GetHeight((float)480)), settingsMenubg);
+		if (GUI.Button(new Rect((float)Screen.width * 0.04f, (float)Screen.height * 0.75f, (float)Screen.width * 0.125f, (float)Screen.height * 0.125f), string.Empty, backtaxture))
+		{
+			iscontrole = false;
+		}
+		// Only the exact value steering shows steering as selected. Any other stored value shows
+		// tilt as selected.
+		if (PlayerPrefs.GetString("TurnControl") == "steering")
+		{
+			if (GUI.Button(new Rect((float)Screen.width * 0.05f, (float)Screen.height * 0.3f, (float)Screen.width * 0.4f, (float)Screen.height * 0.4f), string.Empty, steeringtextureselcted))
+			{
+				PlayerPrefs.SetString("TurnControl", "steering");
+				PlayerPrefs.Save();
+			}
+			if (GUI.Button(new Rect((float)Screen.width * 0.5f, (float)Screen.height * 0.3f, (float)Screen.width * 0.4f, (float)Screen.height * 0.4f), string.Empty, tiltTEXTURE))
+			{
+				PlayerPrefs.SetString("TurnControl", "accelometer");
+				PlayerPrefs.Save();
+			}
+		}
+		else
+		{
+			if (GUI.Button(new Rect((float)Screen.width * 0.05f, (float)Screen.height * 0.3f, (float)Screen.width * 0.4f, (float)Screen.height * 0.4f), string.Empty, steeringtexture))
+			{
+				PlayerPrefs.SetString("TurnControl", "steering");
+				PlayerPrefs.Save();
+			}
+			if (GUI.Button(new Rect((float)Screen.width * 0.5f, (float)Screen.height * 0.3f, (float)Screen.width * 0.4f, (float)Screen.height * 0.4f), string.Empty, tiltTEXTUREselected))
+			{
+				PlayerPrefs.SetString("TurnControl", "accelometer");
+				PlayerPrefs.Save();
+			}
+		}
+	}
+
+	public virtual void showGUI()
+	{
+		GUI.DrawTexture(backgroundScreenPos1, backgroundScreen1);
+		if (GUI.Button(new Rect((float)Screen.width * 0.8f, (float)Screen.height * 0.01f, (float)Screen.width * 0.08f, (float)Screen.height * 0.1f), string.Empty, settingbtn))
+		{
+			iscontrole = true;
+		}
+		if (GUI.Button(playPos, string.Empty, playStyle))
+		{
+			Application.LoadLevel("SelectionMenu");
+		}
+		if (GUI.Button(ratePos, string.Empty, rateStyle))
+		{
+			SocialNetworks.ShareURL("Wood Cargo Transporter", "https://play.google.com/store/apps/details?id=com.example.wood.cargo.transporter");
+		}
+		if (GUI.Button(morePos, string.Empty, moreStyle))
+		{
+			Application.OpenURL("https://play.google.com/store/apps/developer?id=Sample+Studio");
+		}
+		// Both sound buttons share one rect, and only the one matching the stored value is drawn.
+		// If Sound is neither On nor Off, no sound button appears.
+		if (PlayerPrefs.GetString("Sound") == "Off" && GUI.Button(new Rect((float)Screen.width * 0.9f, (float)Screen.height * 0.01f, (float)Screen.width * 0.08f, (float)Screen.height * 0.1f), string.Empty, SoundOff))
+		{
+			PlayerPrefs.SetString("Sound", "On");
+			PlayerPrefs.Save();
+			AudioListener.volume = (float)1;
+		}
+		if (PlayerPrefs.GetString("Sound") == "On" && GUI.Button(new Rect((float)Screen.width * 0.9f, (float)Screen.height * 0.01f, (float)Screen.width * 0.08f, (float)Screen.height * 0.1f), string.Empty, SoundOn))
+		{
+			PlayerPrefs.SetString("Sound", "Off");
+			PlayerPrefs.Save();
+			AudioListener.volume = (float)0;
+		}
+	}
+
+	/// <summary>
+	/// Maps a y value on the 480-high reference to pixels. For example, 270 on a 1080-high screen
+	/// gives 270*100/480 = 56.25%, and 1080*56.25/100 = 607.5, which becomes 607.
+	/// </summary>
+	public virtual int GetHeight(float value)
+	{
+		float num = value * (float)100 / (float)480;
+		return UnityBuiltins.parseInt((float)Screen.height * num / (float)100);
+	}
+
+	/// <summary>
+	/// Same mapping for x on the 800-wide reference. Passing 800 gives the full screen width.
+	/// </summary>
+	public virtual int GetWidth(float value)
+	{
+		float num = value * (float)100 / (float)800;
+		return UnityBuiltins.parseInt((float)Screen.width * num / (float)100);
+	}
+
+	public virtual void Main()
+	{
+	}
+}
