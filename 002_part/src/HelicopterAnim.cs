@@ -75,6 +75,7 @@ public class HelicopterAnim : MonoBehaviour
 		{
 			Target = Pos4.transform;
 			StartCoroutine(FireRockets());
+			check = true;
 			// When the 7-second alpha tween completes, DisplayTittle loads the main menu.
 			LeanTween.alpha(Titrect, 1f, 7f).setEase(LeanTweenType.easeInCirc).setOnComplete(DisplayTittle)
 				.setEase(LeanTweenType.easeOutQuad);

@@ -195,10 +195,9 @@ public class LevelsMenuScript : MonoBehaviour
     /// </summary>
     public virtual int GetHeight(int value) //w=800,h=480
     {
-        // Integer math truncates twice, and the 480-pixel reference height is scaled through a
-        // whole percentage. GetHeight(180) gives 18000/480 = 37, so a 720-pixel-high screen gets
-        // 720*37/100 = 266 rather than 270. GetHeight(-10) gives -2, then -14.
-        int conValue=value*100/480;
+        // Float math keeps the fraction until the final conversion, as in GetWidth. GetHeight(180)
+        // gives 37.5 percent, so a 720-pixel-high screen gets 270.
+        float conValue=value*100f/480;
         return UnityBuiltins.parseInt(Screen.height*conValue/100);
         
     }
