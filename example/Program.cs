@@ -61,7 +61,7 @@ public static class Program
                 Player.Frame();
                 break;
             case "wait":
-                for (int i = 0; i < float.Parse(words[1]) / Player.FrameTime && !Player.Quit; i++) Player.Frame();
+                for (int i = (int)MathF.Round(float.Parse(words[1]) / Player.FrameTime); i > 0 && !Player.Quit; i--) Player.Frame();
                 break;
             case "screen":
                 Show();
