@@ -139,8 +139,6 @@ namespace UnityEngine
             float distance = Distance(current, target);
             return distance <= maxDistanceDelta ? target : current + (target - current) * (maxDistanceDelta / distance);
         }
-
-        public override string ToString() { return "(" + x + ", " + y + ", " + z + ")"; }
     }
 
     public struct Quaternion

@@ -137,9 +137,9 @@ namespace UnityEngine
 
         public static Canvas CanvasOf(GameObject o)
         {
-            for (var t = o.transform; t != null; t = t.parent)
-                if (t.GetComponent<Canvas>() != null) return t.GetComponent<Canvas>();
-            return null;
+            var t = o.transform;
+            while (t != null && t.GetComponent<Canvas>() == null) t = t.parent;
+            return t?.GetComponent<Canvas>();
         }
 
         /// <summary>Awake runs once, when an object is first active.</summary>
