@@ -37,7 +37,8 @@ public class JobTests
         Assert.Equal(1, Said("[url] https://play.google.com/store/apps/details?id=com.example.cargo.forklift"));
         Do("key Escape", "click 300 380");
         Assert.True(Player.Quit);
-        Start("MainMenu");
+        Start("MainMenu", "Sound=Off");
+        Assert.Equal(0, AudioListener.volume);
         Do("click 200 300");
         Assert.Equal("SelectionMenu", Player.Scene);
     }

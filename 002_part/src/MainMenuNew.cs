@@ -70,7 +70,7 @@ public class MainMenuNew : MonoBehaviour
 	{
 		AdsManager.ShowBanner();
 		// Every launch resets the turn control to steering. Sound defaults to On only when the
-		// stored value is neither On nor Off.
+		// stored value is neither On nor Off; a stored Off mutes the listener again.
 		if (controleboolean)
 		{
 			PlayerPrefs.SetString("TurnControl", "steering");
@@ -80,6 +80,10 @@ public class MainMenuNew : MonoBehaviour
 				PlayerPrefs.SetString("Sound", "On");
 				PlayerPrefs.Save();
 				AudioListener.volume = (float)1;
+			}
+			else if (PlayerPrefs.GetString("Sound") == "Off")
+			{
+				AudioListener.volume = (float)0;
 			}
 			controleboolean = false;
 		}
