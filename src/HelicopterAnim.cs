@@ -62,7 +62,7 @@ public class HelicopterAnim : MonoBehaviour
 
 	public virtual void Update()
 	{
-		MainRotor.Rotate(Vector3.up * (float)20);
+		MainRotor.Rotate(Vector3.up * 20);
 		if (!(Vector3.Distance(transform.position, Pos1.transform.position) >= 2f))
 		{
 			Target = Pos2.transform;

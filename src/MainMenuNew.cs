@@ -79,11 +79,11 @@ public class MainMenuNew : MonoBehaviour
 			{
 				PlayerPrefs.SetString("Sound", "On");
 				PlayerPrefs.Save();
-				AudioListener.volume = (float)1;
+				AudioListener.volume = 1;
 			}
 			else if (PlayerPrefs.GetString("Sound") == "Off")
 			{
-				AudioListener.volume = (float)0;
+				AudioListener.volume = 0;
 			}
 			controleboolean = false;
 		}
@@ -117,11 +117,11 @@ public class MainMenuNew : MonoBehaviour
 		moreStyle.normal.background = (Texture2D)Resources.Load("MainMenu/more-games_off");
 		moreStyle.hover.background = (Texture2D)Resources.Load("MainMenu/more-games_on");
 		moreStyle.active.background = (Texture2D)Resources.Load("MainMenu/more-games_on");
-		backgroundScreenPos1 = new Rect((float)0, (float)0, (float)GetWidth((float)800), (float)GetHeight((float)480));
-		playPos = new Rect((float)GetWidth((float)90), (float)GetHeight((float)270), (float)GetWidth((float)250), (float)GetHeight((float)80));
-		ratePos = new Rect((float)GetWidth((float)230), (float)GetHeight((float)370), (float)GetWidth((float)180), (float)GetHeight((float)50));
-		morePos = new Rect((float)GetWidth((float)30), (float)GetHeight((float)370), (float)GetWidth((float)180), (float)GetHeight((float)50));
-		isQuit = (object)false;
+		backgroundScreenPos1 = new Rect(0, 0, GetWidth(800), GetHeight(480));
+		playPos = new Rect(GetWidth(90), GetHeight(270), GetWidth(250), GetHeight(80));
+		ratePos = new Rect(GetWidth(230), GetHeight(370), GetWidth(180), GetHeight(50));
+		morePos = new Rect(GetWidth(30), GetHeight(370), GetWidth(180), GetHeight(50));
+		isQuit = false;
 	}
 
 	public virtual void Update()
@@ -130,11 +130,11 @@ public class MainMenuNew : MonoBehaviour
 		// in the same frame.
 		if (Input.GetKeyUp(KeyCode.Escape) && !RuntimeServices.ToBool(isQuit))
 		{
-			isQuit = (object)true;
+			isQuit = true;
 		}
 		else if (Input.GetKeyUp(KeyCode.Escape) && RuntimeServices.ToBool(isQuit))
 		{
-			isQuit = (object)false;
+			isQuit = false;
 		}
 	}
 
@@ -159,25 +159,25 @@ public class MainMenuNew : MonoBehaviour
 	public virtual void Quit()
 	{
 		// The backdrop uses the 800x480 scaling, while the buttons use plain screen fractions.
-		GUI.DrawTexture(new Rect((float)0, (float)0, (float)GetWidth((float)800), (float)GetHeight((float)480)), Quitbg);
-		if (GUI.Button(new Rect((float)Screen.width * 0.3f, (float)Screen.height * 0.76f, (float)Screen.width * 0.15f, (float)Screen.height * 0.1f), string.Empty, Quittaxture))
+		GUI.DrawTexture(new Rect(0, 0, GetWidth(800), GetHeight(480)), Quitbg);
+		if (GUI.Button(new Rect(Screen.width * 0.3f, Screen.height * 0.76f, Screen.width * 0.15f, Screen.height * 0.1f), string.Empty, Quittaxture))
 		{
 			// Cleared before quitting so the dialog closes if Application.Quit is ignored, as it
 			// is in the editor.
-			isQuit = (object)false;
+			isQuit = false;
 			Application.Quit();
 		}
-		if (GUI.Button(new Rect((float)Screen.width * 0.55f, (float)Screen.height * 0.76f, (float)Screen.width * 0.15f, (float)Screen.height * 0.1f), string.Empty, TryMetaxture))
+		if (GUI.Button(new Rect(Screen.width * 0.55f, Screen.height * 0.76f, Screen.width * 0.15f, Screen.height * 0.1f), string.Empty, TryMetaxture))
 		{
-			isQuit = (object)false;
+			isQuit = false;
 			Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.cargo.forklift.simulator");
 		}
 	}
 
 	public virtual void showcontrole()
 	{
-		GUI.DrawTexture(new Rect((float)0, (float)0, (float)GetWidth((float)800), (float)GetHeight((float)480)), settingsMenubg);
-		if (GUI.Button(new Rect((float)Screen.width * 0.04f, (float)Screen.height * 0.75f, (float)Screen.width * 0.125f, (float)Screen.height * 0.125f), string.Empty, backtaxture))
+		GUI.DrawTexture(new Rect(0, 0, GetWidth(800), GetHeight(480)), settingsMenubg);
+		if (GUI.Button(new Rect(Screen.width * 0.04f, Screen.height * 0.75f, Screen.width * 0.125f, Screen.height * 0.125f), string.Empty, backtaxture))
 		{
 			iscontrole = false;
 		}
@@ -185,12 +185,12 @@ public class MainMenuNew : MonoBehaviour
 		// tilt as selected.
 		if (PlayerPrefs.GetString("TurnControl") == "steering")
 		{
-			if (GUI.Button(new Rect((float)Screen.width * 0.05f, (float)Screen.height * 0.3f, (float)Screen.width * 0.4f, (float)Screen.height * 0.4f), string.Empty, steeringtextureselcted))
+			if (GUI.Button(new Rect(Screen.width * 0.05f, Screen.height * 0.3f, Screen.width * 0.4f, Screen.height * 0.4f), string.Empty, steeringtextureselcted))
 			{
 				PlayerPrefs.SetString("TurnControl", "steering");
 				PlayerPrefs.Save();
 			}
-			if (GUI.Button(new Rect((float)Screen.width * 0.5f, (float)Screen.height * 0.3f, (float)Screen.width * 0.4f, (float)Screen.height * 0.4f), string.Empty, tiltTEXTURE))
+			if (GUI.Button(new Rect(Screen.width * 0.5f, Screen.height * 0.3f, Screen.width * 0.4f, Screen.height * 0.4f), string.Empty, tiltTEXTURE))
 			{
 				PlayerPrefs.SetString("TurnControl", "accelometer");
 				PlayerPrefs.Save();
@@ -198,12 +198,12 @@ public class MainMenuNew : MonoBehaviour
 		}
 		else
 		{
-			if (GUI.Button(new Rect((float)Screen.width * 0.05f, (float)Screen.height * 0.3f, (float)Screen.width * 0.4f, (float)Screen.height * 0.4f), string.Empty, steeringtexture))
+			if (GUI.Button(new Rect(Screen.width * 0.05f, Screen.height * 0.3f, Screen.width * 0.4f, Screen.height * 0.4f), string.Empty, steeringtexture))
 			{
 				PlayerPrefs.SetString("TurnControl", "steering");
 				PlayerPrefs.Save();
 			}
-			if (GUI.Button(new Rect((float)Screen.width * 0.5f, (float)Screen.height * 0.3f, (float)Screen.width * 0.4f, (float)Screen.height * 0.4f), string.Empty, tiltTEXTUREselected))
+			if (GUI.Button(new Rect(Screen.width * 0.5f, Screen.height * 0.3f, Screen.width * 0.4f, Screen.height * 0.4f), string.Empty, tiltTEXTUREselected))
 			{
 				PlayerPrefs.SetString("TurnControl", "accelometer");
 				PlayerPrefs.Save();
@@ -214,7 +214,7 @@ public class MainMenuNew : MonoBehaviour
 	public virtual void showGUI()
 	{
 		GUI.DrawTexture(backgroundScreenPos1, backgroundScreen1);
-		if (GUI.Button(new Rect((float)Screen.width * 0.8f, (float)Screen.height * 0.01f, (float)Screen.width * 0.08f, (float)Screen.height * 0.1f), string.Empty, settingbtn))
+		if (GUI.Button(new Rect(Screen.width * 0.8f, Screen.height * 0.01f, Screen.width * 0.08f, Screen.height * 0.1f), string.Empty, settingbtn))
 		{
 			iscontrole = true;
 		}
@@ -232,17 +232,17 @@ public class MainMenuNew : MonoBehaviour
 		}
 		// Both sound buttons share one rect, and only the one matching the stored value is drawn.
 		// If Sound is neither On nor Off, no sound button appears.
-		if (PlayerPrefs.GetString("Sound") == "Off" && GUI.Button(new Rect((float)Screen.width * 0.9f, (float)Screen.height * 0.01f, (float)Screen.width * 0.08f, (float)Screen.height * 0.1f), string.Empty, SoundOff))
+		if (PlayerPrefs.GetString("Sound") == "Off" && GUI.Button(new Rect(Screen.width * 0.9f, Screen.height * 0.01f, Screen.width * 0.08f, Screen.height * 0.1f), string.Empty, SoundOff))
 		{
 			PlayerPrefs.SetString("Sound", "On");
 			PlayerPrefs.Save();
-			AudioListener.volume = (float)1;
+			AudioListener.volume = 1;
 		}
-		if (PlayerPrefs.GetString("Sound") == "On" && GUI.Button(new Rect((float)Screen.width * 0.9f, (float)Screen.height * 0.01f, (float)Screen.width * 0.08f, (float)Screen.height * 0.1f), string.Empty, SoundOn))
+		if (PlayerPrefs.GetString("Sound") == "On" && GUI.Button(new Rect(Screen.width * 0.9f, Screen.height * 0.01f, Screen.width * 0.08f, Screen.height * 0.1f), string.Empty, SoundOn))
 		{
 			PlayerPrefs.SetString("Sound", "Off");
 			PlayerPrefs.Save();
-			AudioListener.volume = (float)0;
+			AudioListener.volume = 0;
 		}
 	}
 
@@ -252,8 +252,8 @@ public class MainMenuNew : MonoBehaviour
 	/// </summary>
 	public virtual int GetHeight(float value)
 	{
-		float num = value * (float)100 / (float)480;
-		return UnityBuiltins.parseInt((float)Screen.height * num / (float)100);
+		float num = value * 100 / 480;
+		return UnityBuiltins.parseInt(Screen.height * num / 100);
 	}
 
 	/// <summary>
@@ -261,8 +261,8 @@ public class MainMenuNew : MonoBehaviour
 	/// </summary>
 	public virtual int GetWidth(float value)
 	{
-		float num = value * (float)100 / (float)800;
-		return UnityBuiltins.parseInt((float)Screen.width * num / (float)100);
+		float num = value * 100 / 800;
+		return UnityBuiltins.parseInt(Screen.width * num / 100);
 	}
 
 	public virtual void Main()

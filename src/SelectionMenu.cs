@@ -66,9 +66,9 @@ public class SelectionMenu : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		if (GUI.Button(new Rect((float)Screen.width * 0.03f, (float)Screen.height * 0.77f, (float)Screen.width * 0.12f, (float)Screen.height * 0.12f), string.Empty, Back))
+		if (GUI.Button(new Rect(Screen.width * 0.03f, Screen.height * 0.77f, Screen.width * 0.12f, Screen.height * 0.12f), string.Empty, Back))
 		{
-			Application.LoadLevel((int)0);
+			Application.LoadLevel(0);
 		}
 		// The truck at index count is unlocked when count+1 <= HighestCar. For example, HighestCar
 		// 2 unlocks indices 0 and 1.
@@ -79,7 +79,7 @@ public class SelectionMenu : MonoBehaviour
 		{
 			// The unlock button is drawn whatever the balance. A click does nothing unless
 			// TOTALCOINS is at least 60 (index 1) or 120 (index 2).
-			if (count == 1 && GUI.Button(new Rect((float)Screen.width * 0.78f, (float)Screen.height * 0.15f, (float)Screen.width * 0.2f, (float)Screen.height * 0.1f), string.Empty, Lock1) && count == 1 && PlayerPrefs.GetInt("TOTALCOINS") >= 60)
+			if (count == 1 && GUI.Button(new Rect(Screen.width * 0.78f, Screen.height * 0.15f, Screen.width * 0.2f, Screen.height * 0.1f), string.Empty, Lock1) && count == 1 && PlayerPrefs.GetInt("TOTALCOINS") >= 60)
 			{
 				PlayerPrefs.SetInt("TOTALCOINS", PlayerPrefs.GetInt("TOTALCOINS") - 60);
 				// Only raises HighestCar and never lowers it.
@@ -89,7 +89,7 @@ public class SelectionMenu : MonoBehaviour
 					highest_level_achieved = PlayerPrefs.GetInt("HighestCar");
 				}
 			}
-			if (count == 2 && GUI.Button(new Rect((float)Screen.width * 0.78f, (float)Screen.height * 0.15f, (float)Screen.width * 0.2f, (float)Screen.height * 0.1f), string.Empty, Lock2) && count == 2 && PlayerPrefs.GetInt("TOTALCOINS") >= 120)
+			if (count == 2 && GUI.Button(new Rect(Screen.width * 0.78f, Screen.height * 0.15f, Screen.width * 0.2f, Screen.height * 0.1f), string.Empty, Lock2) && count == 2 && PlayerPrefs.GetInt("TOTALCOINS") >= 120)
 			{
 				PlayerPrefs.SetInt("TOTALCOINS", PlayerPrefs.GetInt("TOTALCOINS") - 120);
 				if (PlayerPrefs.GetInt("HighestCar") <= 2)
@@ -101,18 +101,18 @@ public class SelectionMenu : MonoBehaviour
 		}
 		if (count == 0)
 		{
-			GUI.DrawTexture(new Rect((float)Screen.width * 0.02f, (float)Screen.height * 0.02f, (float)Screen.width * 0.25f, (float)Screen.height * 0.3f), TruckDetail1);
+			GUI.DrawTexture(new Rect(Screen.width * 0.02f, Screen.height * 0.02f, Screen.width * 0.25f, Screen.height * 0.3f), TruckDetail1);
 		}
 		else if (count == 1)
 		{
-			GUI.DrawTexture(new Rect((float)Screen.width * 0.02f, (float)Screen.height * 0.02f, (float)Screen.width * 0.25f, (float)Screen.height * 0.3f), TruckDetail2);
+			GUI.DrawTexture(new Rect(Screen.width * 0.02f, Screen.height * 0.02f, Screen.width * 0.25f, Screen.height * 0.3f), TruckDetail2);
 		}
 		else if (count == 2)
 		{
-			GUI.DrawTexture(new Rect((float)Screen.width * 0.02f, (float)Screen.height * 0.02f, (float)Screen.width * 0.25f, (float)Screen.height * 0.3f), TruckDetail3);
+			GUI.DrawTexture(new Rect(Screen.width * 0.02f, Screen.height * 0.02f, Screen.width * 0.25f, Screen.height * 0.3f), TruckDetail3);
 		}
 		// Hidden at the first truck. The loop leaves only the new index active.
-		if (count != 0 && GUI.Button(new Rect((float)Screen.width * 0.02f, (float)Screen.height * 0.4f, (float)Screen.width * 0.1f, (float)Screen.height * 0.2f), string.Empty, LeftButton))
+		if (count != 0 && GUI.Button(new Rect(Screen.width * 0.02f, Screen.height * 0.4f, Screen.width * 0.1f, Screen.height * 0.2f), string.Empty, LeftButton))
 		{
 			if (count > 0)
 			{
@@ -126,7 +126,7 @@ public class SelectionMenu : MonoBehaviour
 				}
 			}
 		}
-		if (count != Arr.Length - 1 && GUI.Button(new Rect((float)Screen.width * 0.88f, (float)Screen.height * 0.4f, (float)Screen.width * 0.1f, (float)Screen.height * 0.2f), string.Empty, RightButton))
+		if (count != Arr.Length - 1 && GUI.Button(new Rect(Screen.width * 0.88f, Screen.height * 0.4f, Screen.width * 0.1f, Screen.height * 0.2f), string.Empty, RightButton))
 		{
 			if (count < 3)
 			{
@@ -142,7 +142,7 @@ public class SelectionMenu : MonoBehaviour
 		}
 		// Saves the chosen object's name as PlayerCar, then hands over to the level-selection
 		// canvas and hides this picker.
-		if (GUI.Button(new Rect((float)Screen.width * 0.73f, (float)Screen.height * 0.75f, (float)Screen.width * 0.25f, (float)Screen.height * 0.15f), string.Empty, playStyle))
+		if (GUI.Button(new Rect(Screen.width * 0.73f, Screen.height * 0.75f, Screen.width * 0.25f, Screen.height * 0.15f), string.Empty, playStyle))
 		{
 			PlayerPrefs.SetString("PlayerCar", Arr[count].name);
 			LevelSelection.enabled = true;
@@ -154,7 +154,7 @@ public class SelectionMenu : MonoBehaviour
 	{
 		Handheld.SetActivityIndicatorStyle(AndroidActivityIndicatorStyle.Large);
 		Handheld.StartActivityIndicator();
-		yield return new WaitForSeconds((float)7);
+		yield return new WaitForSeconds(7);
 		Handheld.StopActivityIndicator();
 	}
 
