@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 using UnityScript.Lang;
 
 /// <summary>
@@ -60,11 +59,7 @@ public class MainMenuNew : MonoBehaviour
 
 	private bool iscontrole;
 
-	/// <summary>
-	/// Holds a boxed bool and is read through RuntimeServices.ToBool, so only assign true or false
-	/// to it.
-	/// </summary>
-	private object isQuit;
+	private bool isQuit;
 
 	public virtual void Start()
 	{
@@ -128,11 +123,11 @@ public class MainMenuNew : MonoBehaviour
 	{
 		// The else-if makes one Escape release flip the dialog once, so it does not open and close
 		// in the same frame.
-		if (Input.GetKeyUp(KeyCode.Escape) && !RuntimeServices.ToBool(isQuit))
+		if (Input.GetKeyUp(KeyCode.Escape) && !isQuit)
 		{
 			isQuit = true;
 		}
-		else if (Input.GetKeyUp(KeyCode.Escape) && RuntimeServices.ToBool(isQuit))
+		else if (Input.GetKeyUp(KeyCode.Escape) && isQuit)
 		{
 			isQuit = false;
 		}
@@ -146,7 +141,7 @@ public class MainMenuNew : MonoBehaviour
 		{
 			showcontrole();
 		}
-		else if (RuntimeServices.ToBool(isQuit))
+		else if (isQuit)
 		{
 			Quit();
 		}
