@@ -36,11 +36,11 @@ public class HelicopterAnim : MonoBehaviour
 	public LTRect Titrect;
 
 	[NonSerialized]
-	public static bool check;
+	public static bool showTitle;
 
 	public virtual void Start()
 	{
-		check = false;
+		showTitle = false;
 		Titrect = new LTRect(Screen.width * 0.45f, Screen.height * 0.45f, Screen.width * 0.1f, Screen.height * 0.1f);
 		twean();
 		Title.fontSize = AppLevelData.GetFontSize(12);
@@ -49,7 +49,7 @@ public class HelicopterAnim : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		if (check)
+		if (showTitle)
 		{
 			GUI.Label(Titrect.rect, "Gunship AirStrike", Title);
 		}
@@ -75,16 +75,15 @@ public class HelicopterAnim : MonoBehaviour
 		{
 			Target = Pos4.transform;
 			StartCoroutine(FireRockets());
-			check = true;
+			showTitle = true;
 			// When the 7-second alpha tween completes, DisplayTittle loads the main menu.
 			LeanTween.alpha(Titrect, 1f, 7f).setEase(LeanTweenType.easeInCirc).setOnComplete(DisplayTittle)
 				.setEase(LeanTweenType.easeOutQuad);
 		}
-		Vector3 position = Target.position;
-		Quaternion b = Quaternion.LookRotation(position - transform.position, Vector3.up);
+		Quaternion lookRotation = Quaternion.LookRotation(Target.position - transform.position, Vector3.up);
 		// A factor of 0.3 per second gives a slow, lagging turn. MoveTowards caps the move at
 		// 915.5 units per second.
-		transform.rotation = Quaternion.Slerp(transform.rotation, b, Time.deltaTime * 0.3f);
+		transform.rotation = Quaternion.Slerp(transform.rotation, lookRotation, Time.deltaTime * 0.3f);
 		transform.position = Vector3.MoveTowards(transform.position, Target.position, Time.deltaTime * 915.5f);
 	}
 

@@ -39,7 +39,7 @@ public class LevelManager : MonoBehaviour {
 
     public void checkLevel(int n)
     {
-        StartCoroutine(Example(n));
+        StartCoroutine(LoadChosenLevel(n));
     }
 
 
@@ -47,7 +47,7 @@ public class LevelManager : MonoBehaviour {
     /// Saves the chosen level for GameManager, waits 1 second, then shows loading for 4 seconds
     /// before the game scene loads. Both waits use scaled time.
     /// </summary>
-    IEnumerator Example(int n)
+    IEnumerator LoadChosenLevel(int n)
     {
         PlayerPrefs.SetInt("Level", n);
         yield return new WaitForSeconds(1);

@@ -128,7 +128,7 @@ public class LevelsMenuScript : MonoBehaviour
 
     }
 
-    public virtual void createLevelItem(int level,float x,float y,float w,float h,GUIStyle lvltextur)
+    public virtual void createLevelItem(int level,float x,float y,float w,float h,GUIStyle levelStyle)
     {
         bool isLocked;
         // A missing key reads as 0, so any level never unlocked counts as locked. Any nonzero
@@ -140,7 +140,7 @@ public class LevelsMenuScript : MonoBehaviour
         Rect buttonRect=new Rect(x,y,w,h);
         // GUI.Button must come before !isLocked so that locked buttons are still drawn. Reversing
         // the operands would skip drawing them, and clicks on them do nothing either way.
-        if (GUI.Button(buttonRect, "", lvltextur) && !isLocked)
+        if (GUI.Button(buttonRect, "", levelStyle) && !isLocked)
         {
             StartCoroutine(Load());
 

@@ -55,7 +55,7 @@ public class MainMenuNew : MonoBehaviour
 	/// once per app launch.
 	/// </summary>
 	[NonSerialized]
-	public static bool controleboolean = true;
+	public static bool isFirstStart = true;
 
 	private bool iscontrole;
 
@@ -66,7 +66,7 @@ public class MainMenuNew : MonoBehaviour
 		AdsManager.ShowBanner();
 		// Every launch resets the turn control to steering. Sound defaults to On only when the
 		// stored value is neither On nor Off; a stored Off mutes the listener again.
-		if (controleboolean)
+		if (isFirstStart)
 		{
 			PlayerPrefs.SetString("TurnControl", "steering");
 			PlayerPrefs.Save();
@@ -80,7 +80,7 @@ public class MainMenuNew : MonoBehaviour
 			{
 				AudioListener.volume = 0;
 			}
-			controleboolean = false;
+			isFirstStart = false;
 		}
 		backgroundScreen1 = (Texture2D)Resources.Load("MainMenu/bg");
 		settingsMenubg = (Texture2D)Resources.Load("BG");
@@ -247,8 +247,8 @@ public class MainMenuNew : MonoBehaviour
 	/// </summary>
 	public virtual int GetHeight(float value)
 	{
-		float num = value * 100 / 480;
-		return UnityBuiltins.parseInt(Screen.height * num / 100);
+		float percent = value * 100 / 480;
+		return UnityBuiltins.parseInt(Screen.height * percent / 100);
 	}
 
 	/// <summary>
@@ -256,8 +256,8 @@ public class MainMenuNew : MonoBehaviour
 	/// </summary>
 	public virtual int GetWidth(float value)
 	{
-		float num = value * 100 / 800;
-		return UnityBuiltins.parseInt(Screen.width * num / 100);
+		float percent = value * 100 / 800;
+		return UnityBuiltins.parseInt(Screen.width * percent / 100);
 	}
 
 	public virtual void Main()

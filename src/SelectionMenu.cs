@@ -23,7 +23,7 @@ public class SelectionMenu : MonoBehaviour
 
 	public GameObject[] Arr;
 
-	private int highest_level_achieved;
+	private int highestCar;
 
 	public GUIStyle TimeStyle;
 
@@ -46,7 +46,7 @@ public class SelectionMenu : MonoBehaviour
 		{
 			PlayerPrefs.SetInt("HighestCar", 1);
 		}
-		highest_level_achieved = PlayerPrefs.GetInt("HighestCar");
+		highestCar = PlayerPrefs.GetInt("HighestCar");
 		count = 0;
 		Arr[0].SetActive(true);
 		Arr[1].SetActive(false);
@@ -72,7 +72,7 @@ public class SelectionMenu : MonoBehaviour
 		}
 		// The truck at index count is unlocked when count+1 <= HighestCar. For example, HighestCar
 		// 2 unlocks indices 0 and 1.
-		if (count + 1 <= highest_level_achieved)
+		if (count + 1 <= highestCar)
 		{
 		}
 		else
@@ -86,7 +86,7 @@ public class SelectionMenu : MonoBehaviour
 				if (PlayerPrefs.GetInt("HighestCar") <= 1)
 				{
 					PlayerPrefs.SetInt("HighestCar", 2);
-					highest_level_achieved = PlayerPrefs.GetInt("HighestCar");
+					highestCar = PlayerPrefs.GetInt("HighestCar");
 				}
 			}
 			if (count == 2 && GUI.Button(new Rect(Screen.width * 0.78f, Screen.height * 0.15f, Screen.width * 0.2f, Screen.height * 0.1f), string.Empty, Lock2) && count == 2 && PlayerPrefs.GetInt("TOTALCOINS") >= 120)
@@ -95,7 +95,7 @@ public class SelectionMenu : MonoBehaviour
 				if (PlayerPrefs.GetInt("HighestCar") <= 2)
 				{
 					PlayerPrefs.SetInt("HighestCar", 3);
-					highest_level_achieved = PlayerPrefs.GetInt("HighestCar");
+					highestCar = PlayerPrefs.GetInt("HighestCar");
 				}
 			}
 		}
@@ -118,11 +118,11 @@ public class SelectionMenu : MonoBehaviour
 			{
 				count--;
 			}
-			for (int num = 0; num < Arr.Length; num++)
+			for (int i = 0; i < Arr.Length; i++)
 			{
-				if (num != count)
+				if (i != count)
 				{
-					Arr[num].SetActive(false);
+					Arr[i].SetActive(false);
 				}
 			}
 		}
@@ -132,11 +132,11 @@ public class SelectionMenu : MonoBehaviour
 			{
 				count++;
 			}
-			for (int num2 = 0; num2 < Arr.Length; num2++)
+			for (int i = 0; i < Arr.Length; i++)
 			{
-				if (num2 != count)
+				if (i != count)
 				{
-					Arr[num2].SetActive(false);
+					Arr[i].SetActive(false);
 				}
 			}
 		}

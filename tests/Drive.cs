@@ -15,7 +15,7 @@ static class Drive
         PlayerPrefs.DeleteAll();
         foreach (var pair in prefs.Split(' ', StringSplitOptions.RemoveEmptyEntries))
             PlayerPrefs.SetString(pair.Split('=')[0], pair.Split('=')[1]);
-        MainMenuNew.controleboolean = true;
+        MainMenuNew.isFirstStart = true;
         Scenes.Register();
         Assert.True(Player.Launch(scene));
     }
